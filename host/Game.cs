@@ -101,7 +101,7 @@ public class Game
 		StringBuilder screen = new StringBuilder();
 		screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "== {0} at {1:0.0} s ==", Application.loadedLevelName, Time.time));
 		List<string> screens = new List<string>(), buttons = new List<string>(), texts = new List<string>(), pictures = new List<string>();
-		List<string> stacks = new List<string>(), chips = new List<string>(), cards = new List<string>();
+		List<string> sliders = new List<string>(), table = new List<string>(), stacks = new List<string>(), chips = new List<string>(), cards = new List<string>();
 		foreach (GameObject go in Visible())
 		{
 			if (go.GetComponent<GUIItemsManager>() != null) screens.Add(go.name.Replace("(Clone)", ""));
@@ -112,25 +112,32 @@ public class Game
 				Vector3 p = go.transform.position;
 				buttons.Add(string.Format(CultureInfo.InvariantCulture, "{0}@{1:0.00},{2:0.00}{3}", go.name, p.x, p.y, button != null && button.mbIsDisabled ? " (disabled)" : ""));
 			}
-			else if (texture != null && texture.enabled && texture.texture != null && !texture.texture.name.EndsWith(go.name))
+			else if (texture != null && texture.enabled)
 			{
-				pictures.Add(go.name + " [" + texture.texture.name.Split('/').Last() + "]");
+				string shown = texture.texture == null ? "" : texture.texture.name.Split('/').Last();
+				pictures.Add(go.name + (shown == go.name ? "" : " [" + shown + "]"));
 			}
 			GUIText text = go.GetComponent<GUIText>();
 			CLabelAtlas label = go.GetComponent<CLabelAtlas>();
 			if (text != null && text.enabled && text.text != "") texts.Add(go.name + " \"" + text.text + "\"");
 			else if (text == null && label != null) texts.Add(go.name + " \"" + label.mText + "\"");
-			if (go.tag == "StackChips") stacks.Add(go.name);
+			GUIProgressBar slider = go.GetComponent<GUIProgressBar>();
+			if (slider != null) sliders.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1:0.00}", go.name, slider.hSbarValue));
 			Chips chip = go.GetComponent<Chips>();
-			if (chip != null) chips.Add(go.name + (chip._placedPlace == "" ? "" : " on " + chip._placedPlace));
 			Card card = go.GetComponent<Card>();
-			if (card != null && card._eCardType != GameHelper.CardType.None)
+			if (go.tag == "StackChips") stacks.Add(go.name);
+			else if (chip != null) chips.Add(go.name + (chip._placedPlace == "" ? "" : " on " + chip._placedPlace));
+			else if (card != null && card._eCardType != GameHelper.CardType.None)
 				cards.Add(string.Format("{0} {1} = {2} [{3}]", card._eCardType, card._iCardId, card._iCardVal, go.renderer.material.mainTexture.name.Split('/').Last()));
+			else if ((go.renderer != null && go.renderer.enabled) || go.GetComponent<SpriteData>() != null)
+				table.Add(go.name + (go.renderer == null ? "" : " [" + go.renderer.material.mainTexture.name.Split('/').Last() + "]"));
 		}
 		Line(screen, "screens", screens);
 		Line(screen, "buttons", buttons);
 		Line(screen, "texts", texts);
 		Line(screen, "pictures", pictures);
+		Line(screen, "sliders", sliders);
+		Line(screen, "table", table);
 		Line(screen, "stacks", stacks);
 		Line(screen, "chips", chips);
 		Line(screen, "cards", cards);
