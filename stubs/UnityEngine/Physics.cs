@@ -62,7 +62,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -81,15 +80,14 @@ namespace UnityEngine
 				if (t < 0 || t > distance || (hitInfo.collider != null && t >= hitInfo.distance)) continue;
 				hitInfo.collider = c;
 				hitInfo.distance = t;
-				hitInfo.point = ray.origin + ray.direction * t;
 			}
 			return hitInfo.collider != null;
 		}
 	}
 
+	// Always orthographic.
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 
 		public static Camera main

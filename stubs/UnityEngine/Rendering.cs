@@ -51,7 +51,6 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color = Color.white;
 
 		public Rect GetScreenRect()
 		{
@@ -64,7 +63,7 @@ namespace UnityEngine
 
 	public class RectOffset
 	{
-		public int left, right, top, bottom;
+		public int left, top;
 	}
 
 	public class GUIStyleState

@@ -113,7 +113,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { object v; return sValues.TryGetValue(key, out v) && v is int ? (int)v : 0; }
 		public static float GetFloat(string key) { object v; return sValues.TryGetValue(key, out v) && v is float ? (float)v : 0f; }
 		public static string GetString(string key) { object v; return sValues.TryGetValue(key, out v) && v is string ? (string)v : ""; }
-		public static bool HasKey(string key) { return sValues.ContainsKey(key); }
 		public static void DeleteAll() { sValues.Clear(); }
 	}
 
@@ -123,10 +122,8 @@ namespace UnityEngine
 		static int sSeed;
 
 		public static int seed { get { return sSeed; } set { sSeed = value; sRandom = new System.Random(value); } }
-		public static float value { get { return (float)sRandom.NextDouble(); } }
 		// The upper bound is excluded.
 		public static int Range(int min, int max) { return max <= min ? min : sRandom.Next(min, max); }
-		public static float Range(float min, float max) { return min + (max - min) * value; }
 	}
 
 	public static class Mathf
@@ -135,9 +132,7 @@ namespace UnityEngine
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 		public static float Clamp01(float value) { return value < 0 ? 0 : value > 1 ? 1 : value; }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static float Abs(float f) { return Math.Abs(f); }
 	}
 }
