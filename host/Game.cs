@@ -114,8 +114,7 @@ public class Game
 			}
 			else if (texture != null && texture.enabled)
 			{
-				string shown = texture.texture == null ? "" : texture.texture.name.Split('/').Last();
-				pictures.Add(go.name + (shown == go.name ? "" : " [" + shown + "]"));
+				pictures.Add(go.name + (Shown(texture.texture) == go.name ? "" : " [" + Shown(texture.texture) + "]"));
 			}
 			GUIText text = go.GetComponent<GUIText>();
 			CLabelAtlas label = go.GetComponent<CLabelAtlas>();
@@ -128,9 +127,9 @@ public class Game
 			if (go.tag == "StackChips") stacks.Add(go.name);
 			else if (chip != null) chips.Add(go.name + (chip._placedPlace == "" ? "" : " on " + chip._placedPlace));
 			else if (card != null && card._eCardType != GameHelper.CardType.None)
-				cards.Add(string.Format("{0} {1} = {2} [{3}]", card._eCardType, card._iCardId, card._iCardVal, go.renderer.material.mainTexture.name.Split('/').Last()));
+				cards.Add(string.Format("{0} {1} = {2} [{3}]", card._eCardType, card._iCardId, card._iCardVal, Shown(go.renderer.material.mainTexture)));
 			else if ((go.renderer != null && go.renderer.enabled) || go.GetComponent<SpriteData>() != null)
-				table.Add(go.name + (go.renderer == null ? "" : " [" + go.renderer.material.mainTexture.name.Split('/').Last() + "]"));
+				table.Add(go.name + (go.renderer == null ? "" : " [" + Shown(go.renderer.material.mainTexture) + "]"));
 		}
 		Line(screen, "screens", screens);
 		Line(screen, "buttons", buttons);
@@ -143,6 +142,12 @@ public class Game
 		Line(screen, "cards", cards);
 		Line(screen, "gui", Engine.GuiButtons);
 		return screen.ToString();
+	}
+
+	// A texture's file name: what the placeholder stands for.
+	static string Shown(Texture texture)
+	{
+		return texture == null ? "" : texture.name.Split('/').Last();
 	}
 
 	static void Line(StringBuilder screen, string title, List<string> items)
