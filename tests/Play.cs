@@ -61,11 +61,4 @@ static class Play
 		game.Command("click DealButton");
 		return game.Command("wait 9");
 	}
-
-	public static int Count(string text, string part)
-	{
-		int count = 0;
-		for (int i = text.IndexOf(part); i >= 0; i = text.IndexOf(part, i + 1)) count++;
-		return count;
-	}
 }
