@@ -206,8 +206,8 @@ public class Dealer : MonoBehaviour
 		// Uses the player's third card value so the banker rule can depend on it.
 		player3rdCardPoint = cardManager.Get3rdCardpointWithType(GameHelper.CardType.Player);
 		
-		// IsBanker3rdCard is given the player's third card here; without it (-1) only a banker
-		// total of 0 to 2 draws.
+		// IsBanker3rdCard is given the player's third card here; without it (-1) the banker
+		// draws on a total of 0 to 5.
 		if(IsBanker3rdCard(playerpointWith2card, bankerPointWith2card, player3rdCardPoint))
 		{
 				Banker3rdCard();
@@ -477,12 +477,13 @@ public class Dealer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Banker draws on 0 to 2 always; on 3 to 6 only when player3rdCardValue is 0 or more, for
-	/// example banker 4 draws against a third card of 2 to 7 and stands against 8. 7 never draws.
+	/// Banker draws on 0 to 2 always; when the player stood (-1) on 0 to 5; on 3 to 6 by
+	/// player3rdCardValue, for example banker 4 draws against a third card of 2 to 7 and stands
+	/// against 8. 7 never draws.
 	/// </summary>
 	bool IsBanker3rdCard(int playerValuewith2card, int bankerValue, int player3rdCardValue = -1)
 	{
-		if(bankerValue <= 2)
+		if(bankerValue <= 2 || (player3rdCardValue < 0 && bankerValue <= 5))
 		{
 			return true;
 		}

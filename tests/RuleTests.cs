@@ -49,7 +49,9 @@ public class RuleTests
 			Assert.Contains("Finishing Player 3rd", log);
 			Assert.Equal(c[2] == 1, log.Contains("Finishing Banker 3rd"));
 		}
-		Assert.Contains("Finishing Banker 3rd", Round(6, 2, 0, 0));
+		// The player stands on 6: the banker draws on 5 and stands on 6.
+		Assert.Contains("Finishing Banker 3rd", Round(6, 5, 0, 0));
+		Assert.DoesNotContain("Finishing Banker 3rd", Round(6, 6, 0, 0));
 	}
 
 	[Fact]
