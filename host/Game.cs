@@ -17,6 +17,8 @@ public class Game
 	{
 		Engine.Reset(prefsFile);
 		Scenes.Register();
+		// DataHandler starts once, in a first scene of its own that the game then leaves for the menu.
+		new GameObject("DataHandler").AddComponent<DataHandler>();
 		Application.LoadLevel("MainMenuScene");
 		Run(kSettleTime);
 	}

@@ -37,10 +37,11 @@ public static class Scenes
 	static void BuildMainMenuScene()
 	{
 		MainCamera();
-		new GameObject("DataHandler").AddComponent<DataHandler>();
+		// The menu screen stands in the scene ahead of the AudioManager, so that a first run's
+		// data, its volumes among them, is set before the AudioManager reads it.
+		new GameObject("ScreenManager").AddComponent<ScreenManager>().LoadScreen("MainMenuSceneGUIItems");
 		AudioManagerObject(GameHelper.SoundType.MAIN_MENU_SOUND);
 		Picture(null, "GameTitle", 0.5f, 0.85f, 600, 120, 0).AddComponent<ActionSound>();
-		new GameObject("ScreenManager").AddComponent<ScreenManager>()._startScreenName = "MainMenuSceneGUIItems";
 	}
 
 	static void BuildGameScene()

@@ -66,8 +66,6 @@ public class AudioManager : MonoBehaviour
 			pBGAudioSource.name = "EffectSound";
 			effectSoundAudioSource = pBGAudioSource.GetComponent<AudioSource>();	
 			pBGAudioSource.transform.parent = gameObject.transform;
-			// An unsaved volume reads back as 0 from PlayerPrefs, so the effect source starts
-			// silent until a slider writes a value.
 			effectSoundAudioSource.volume = DataHandler.GetSoundEffectVol();
 			effectSoundAudioSource.audio.rolloffMode = AudioRolloffMode.Linear;
 		}

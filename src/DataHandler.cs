@@ -54,6 +54,8 @@ public class DataHandler : MonoBehaviour
 		SetCredit(1000);
 		SetCardDeckNum(1);
 		SetCardPointer(1);
+		SetBackGroundMusicVol(1);
+		SetSoundEffectVol(1);
 	}
 	
 	

@@ -10,8 +10,8 @@ public class MenuTests
 	{
 		Game game = Play.Start();
 		Assert.Contains("screens: MainMenuSceneGUIItems", game.Screen());
-		Assert.Contains("BackGroundMusic plays menu_tune (loop)", Play.Log);
-		Assert.Contains("EffectSound plays button_click", Play.Log);
+		Assert.Contains("BackGroundMusic plays menu_tune (loop) at volume 1\n", Play.Log);
+		Assert.Contains("EffectSound plays button_click at volume 1\n", Play.Log);
 		Assert.Equal(1000f, PlayerPrefs.GetFloat("credit"));
 	}
 

@@ -175,11 +175,15 @@ public class TableTests
 		Game game = Play.AtTable(9, 0, 0, 0);
 		Play.Bet(game, "Player", 10);
 		Play.Deal(game);
+		game.Command("click OptionButton");
 		string screen = game.Command("click LobbyButton");
 		Assert.Contains("== MainMenuScene", screen);
 		Assert.Equal(1010f, PlayerPrefs.GetFloat("credit"));
 		Assert.Contains("BackGroundMusic stops game_tune", Play.Log);
-		game.Command("click PlayButton");
+		// The shoe the round left (deck 1, pointer 1 + 4 cards) and the high stakes come back.
+		Assert.Contains("stacks: ChipStack500 |", game.Command("click PlayButton"));
+		Assert.Equal(1, DataHandler.GetCardDeckNum());
+		Assert.Equal(5, DataHandler.GetCardPointer());
 		Assert.Contains("CreditAmount \"1010\"", game.Command("wait 1"));
 		Assert.Contains("== MainMenuScene", game.Command("key Escape"));
 	}
