@@ -40,7 +40,12 @@ public class MainMenuSceneGUIItems : GUIItemsManager
 
 		if (item.name == "DailyBonusButton")
 		{
-			OpenSubScreen("DailyBonusGUIItems");
+			// Pressed again while the bonus is open, it closes it: during the countdown the bonus
+			// screen has no close of its own.
+			if (mSubScreenManager != null && mSubScreenManager.mcurGUIItemsManager is DailyBonusGUIItemManager)
+				mSubScreenManager.closeScreenManager();
+			else
+				OpenSubScreen("DailyBonusGUIItems");
 		}
 
 		if (item.name == "OptionsButton")

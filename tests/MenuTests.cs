@@ -39,6 +39,9 @@ public class MenuTests
 		screen = game.Command("click DailyBonusButton");
 		Assert.Contains("HourTimeText \"23\" | TimeSeparatorText1 \":\" | MinuteTimeText \"59\"", screen);
 		Assert.Contains("(disabled)", screen);
+		// Pressed again during the countdown, the button closes the bonus screen.
+		Assert.Equal("screens: MainMenuSceneGUIItems", game.Command("click DailyBonusButton").Split('\n')[1]);
+		Assert.Contains("== GameScene", game.Command("click PlayButton"));
 	}
 
 	[Fact]
@@ -68,6 +71,7 @@ public class MenuTests
 		string screen = game.Command("click DailyBonusButton");
 		Assert.Contains("HourTimeText \"00\" | TimeSeparatorText1 \":\" | MinuteTimeText \"59\"", screen);
 		Assert.Contains("(disabled)", screen);
+		game.Command("click DailyBonusButton");
 
 		DataHandler.SetClaimedBonusTime(DateTime.Now.AddHours(-30).ToString());
 		game.Command("click DailyBonusButton");
