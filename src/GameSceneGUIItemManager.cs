@@ -326,7 +326,7 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 	
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(mSubScreenManager==null)
 			{
@@ -589,11 +589,9 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 	
     void CheckGameAchievements(float creditVal){
 		int val = (int)Mathf.FloorToInt(creditVal);
-        if(val >= 2500000){
-            if(DataHandler.GetAchivement(8) != 1){
+        if(val >= 2500000 && DataHandler.GetAchivement(8) != 1){
                 ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement,"8",null);
                 DataHandler.SetAchivement(8);
-            }
         }
         else if(val >= 1000000 && DataHandler.GetAchivement(7) != 1){
                 DataHandler.SetAchivement(7);

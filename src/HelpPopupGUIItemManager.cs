@@ -51,8 +51,8 @@ public class HelpPopupGUIItemManager : GUIItemsManager
 	// Update is called once per frame
 	void Update () {
 	
-	    // GetKey is true on every frame the key is held, so this can run on more than one frame.
-	    if( Input.GetKey(KeyCode.Escape) ){
+	    // GetKeyDown is true only on the frame the key goes down, so a held key acts once.
+	    if( Input.GetKeyDown(KeyCode.Escape) ){
 			AudioManager.sharedAudioManager.PlayButtonClickSound();
 			if(mSubScreenManager != null)
 			{

@@ -39,7 +39,7 @@ public class OutOfBetPopupGUIItemManager : GUIItemsManager {
 	}
 	
 	void Update() {
-		if( Input.GetKey(KeyCode.Escape) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager.userdata == "GameScene" ) {
+		if( Input.GetKeyDown(KeyCode.Escape) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager.userdata == "GameScene" ) {
 			if( _screenManager.subScreenDelegate != null ) {
 				_screenManager.subScreenDelegate( _okBT );
 			}

@@ -24,7 +24,7 @@ public class OutOfChipsPopupGUIItemManager : GUIItemsManager {
 	}
 	
 	void Update() {
-		if( Input.GetKey(KeyCode.Escape) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled &&  _screenManager.subScreenDelegate != null ) {
+		if( Input.GetKeyDown(KeyCode.Escape) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled &&  _screenManager.subScreenDelegate != null ) {
 			_screenManager.subScreenDelegate( _okBT );
 		}
 	}

@@ -31,9 +31,8 @@ public class StorePopupGUIItemManager : GUIItemsManager
     }
 	// Update is called once per frame
 	void Update () {
-        // The back key acts as the close button. GetKey is true on every frame the key is held, so
-        // the delegate may be called more than once.
-        if(Input.GetKey(KeyCode.Escape))//Android back key
+        // The back key acts as the close button, once for each press.
+        if(Input.GetKeyDown(KeyCode.Escape))//Android back key
         {
             if (meState == eGUI_ITEMS_MANAGER_STATE.Settled)//进设置完立即接收事件
             {

@@ -26,8 +26,8 @@ public class WrongBetNotification : GUIItemsManager {
 
     void Update()
     {
-        // GetKey fires on every frame the key is held.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown fires once for each press, however long the key is held.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (meState == eGUI_ITEMS_MANAGER_STATE.Settled)//进设置完立即接收事件
             {

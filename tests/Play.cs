@@ -56,6 +56,15 @@ static class Play
 		foreach (int chip in chips) game.Command("drag ChipStack" + chip + " " + area);
 	}
 
+	// Holds the back key down for half a second, as a long press does.
+	public static string HoldEscape(Game game)
+	{
+		Engine.SetKey(KeyCode.Escape, true);
+		string screen = game.Command("wait 0.5");
+		Engine.SetKey(KeyCode.Escape, false);
+		return screen;
+	}
+
 	public static string Deal(Game game)
 	{
 		game.Command("click DealButton");

@@ -24,7 +24,7 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && Engine.sButton; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.sButtonDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.sButtonUp; }
-		public static bool GetKey(KeyCode key) { return Engine.sKeys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return Engine.sKeysDown.Contains(key); }
 	}
 
 	public static class Screen
