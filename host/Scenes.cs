@@ -97,9 +97,10 @@ public static class Scenes
 
 	static void MainCamera()
 	{
+		// Near the table, so that the chips' and stacks' own 2-unit rays reach them.
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0f, 1.8f, -10f);
+		camera.transform.position = new Vector3(0f, 1.8f, -2f);
 		camera.AddComponent<Camera>().orthographicSize = 3f;
 	}
 

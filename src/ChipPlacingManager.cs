@@ -133,13 +133,13 @@ public class ChipPlacingManager : MonoBehaviour {
 		if (chipObject.GetComponent<Chips> ()._placedPlace == "Banker") {
 			m_gamePlayManager._Banker.GetComponent<Banker> ().RemoveBetChip (chipObject);
 			chipObject.GetComponent<Chips> ()._placedPlace = string.Empty;
-			chipObject.GetComponent<Chips> ().SetIsAdded (true);
+			chipObject.GetComponent<Chips> ().SetIsRemove (true);
 		}
 		
 		if (chipObject.GetComponent<Chips> ()._placedPlace == "Tie") {
 			m_gamePlayManager._Tie.GetComponent<Tie> ().RemoveBetChip (chipObject);
 			chipObject.GetComponent<Chips> ()._placedPlace = string.Empty;
-			chipObject.GetComponent<Chips> ().SetIsAdded (true);
+			chipObject.GetComponent<Chips> ().SetIsRemove (true);
 		}
 	}
 	

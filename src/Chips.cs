@@ -48,12 +48,13 @@ public class Chips : MonoBehaviour
 		//for releasing of selected chip
 		if(Input.GetMouseButtonUp(0))
 		{
-			// Update also calls PlaceChip on release while mbTouch is set, and OnMouseUp calls it
-			// again in the same frame, so PlaceChip can run more than once for one drop.
+			// On release while mbTouch is set the chip is placed and mbTouch cleared, so that
+			// OnMouseUp and the ray check do not place it again for the same drop.
 			if(mbTouch)
 			{
 				Debug.Log("Placing Chip "+_value);
 				_currentGamePlayManager._chipPlacingmanagerSCR.PlaceChip(gameObject);
+				mbTouch = false;
 			}
 		}
 
@@ -169,7 +170,7 @@ public class Chips : MonoBehaviour
 		// The ray reaches only 2 units, so only chips near the camera can be picked.
 		if(Physics.Raycast(ray, out hit, 2))
 		{
-			if(hit.collider.tag == "BetChips")
+			if(hit.collider.tag == "BetChips" && hit.collider.gameObject == gameObject)
 			{
 				Debug.Log ("chip ray cast Hello");
 				if(p_state == GameHelper.TouchState.Began)
@@ -177,7 +178,7 @@ public class Chips : MonoBehaviour
 					_currentGamePlayManager._chipPlacingmanagerSCR.OnSelectingPlacedChip(gameObject);
 				}
 
-				if(p_state == GameHelper.TouchState.Ended)
+				if(p_state == GameHelper.TouchState.Ended && mbTouch)
 				{
 					_currentGamePlayManager._chipPlacingmanagerSCR.PlaceChip(gameObject);
 					mbTouch = false;

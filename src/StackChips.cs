@@ -57,8 +57,8 @@ public class StackChips : MonoBehaviour {
 
     }
     /// <summary>
-    /// Down starts a touch only when the ray hits a "StackChips" collider, and dragging follows
-    /// only while mbTouch is set.
+    /// Down starts a touch only when the ray hits this stack's "StackChips" collider, and dragging
+    /// follows only while mbTouch is set.
     /// </summary>
     private void HandleTouches() {
         if (Input.GetMouseButtonDown(0))
@@ -118,6 +118,7 @@ public class StackChips : MonoBehaviour {
     {
         this.gameObject.layer = 0;
         mbCraeteChip = false;
+        mbTouch = false;
         touchMoved = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         // The placement manager acts first, and then a ray cast along +z from the chip decides
@@ -160,7 +161,7 @@ public class StackChips : MonoBehaviour {
         RaycastHit hit;
         Ray ray = Camera.main.ScreenPointToRay(position);
         // The ray only reaches 2 units, so stacks farther from the camera are not hit.
-        if (Physics.Raycast(ray, out hit, 2.0f) && hit.collider.tag == "StackChips") {
+        if (Physics.Raycast(ray, out hit, 2.0f) && hit.collider.tag == "StackChips" && hit.collider.gameObject == gameObject) {
             Debug.Log("Stack Ray Cast Hello");
 
             if (p_state == GameHelper.TouchState.Began)

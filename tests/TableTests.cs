@@ -31,6 +31,8 @@ public class TableTests
 		Assert.Contains("BetAmount \"15\"", screen);
 		Assert.Contains("chips: Chip5 on Player | Chip10 on Tie\n", screen);
 		Assert.Contains("chips: Chip5 on Player | Chip10 on Tie\n", game.Command("drag ChipStack25 512,450"));
+		// A drag that starts on no stack makes no chip.
+		Assert.Contains("BetAmount \"15\"", game.Command("drag 700,300 Player"));
 	}
 
 	[Fact]
@@ -42,7 +44,10 @@ public class TableTests
 		Assert.Contains("WrongBetNotification", screen);
 		Assert.Contains("BetAmount \"5\"", screen);
 		Assert.Contains("chips: Chip5 on Player\n", screen);
-		Assert.DoesNotContain("WrongBetNotification", game.Command("click OkButton"));
+		// A held back key closes the notice once and stays at the table.
+		screen = Play.HoldEscape(game);
+		Assert.DoesNotContain("WrongBetNotification", screen);
+		Assert.Contains("== GameScene", screen);
 		Assert.Contains("BetAmount \"10\"", game.Command("drag ChipStack5 Player"));
 	}
 
@@ -59,6 +64,11 @@ public class TableTests
 		Assert.Contains("chips: Chip5 on Banker\n", screen);
 		Assert.Contains("BetAmount \"5\"", screen);
 		screen = game.Command("drag Chip5 100,700");
+		Assert.DoesNotContain("chips:", screen);
+		Assert.Contains("BetAmount \"0\"", screen);
+		// A tap on a chip takes it back too.
+		Play.Bet(game, "Banker", 10);
+		screen = game.Command("click Chip10");
 		Assert.DoesNotContain("chips:", screen);
 		Assert.Contains("BetAmount \"0\"", screen);
 	}
