@@ -29,6 +29,6 @@ public class ActionSound : MonoBehaviour {
     IEnumerator GameTitleActionSound()
     {
         yield return new WaitForSeconds(0.25f);
-        AudioManager.sharedAudioManager.ButtonActionSound();
+        AudioManager.sharedAudioManager.GameTitleActionSound();
     }
 }

@@ -166,7 +166,7 @@ public class CardManager : MonoBehaviour
         // The card id is read at the current pointer before the pointer moves on; the pointer must
         // be below 52 here.
         card.GetComponent<Card>()._iCardId = m_iCardDeck[m_iCardDeckPointer];
-        card.GetComponent<Card>()._index = m_iCardDeckPointer;
+        card.GetComponent<Card>()._index = m_iCardDeckPointer + 4;
         card.GetComponent<Card>()._iDrawnAtSet = p_coupNum;
         card.GetComponent<Card>()._iCardVal = GetCardValue(m_iCardDeck[m_iCardDeckPointer]);
         card.GetComponent<Card>()._cardManagerSCR = this;
@@ -189,7 +189,7 @@ public class CardManager : MonoBehaviour
             case GameHelper.CardType.Player:
                 // _index orders the first four cards: player 0, banker 1, player 2, banker 3.
                 // Reveal and target placement rely on these values. Third cards keep the shoe
-                // pointer as their index.
+                // pointer plus 4 as their index, so they never take one of the first four slots.
                 switch (p_coupNum)
                 {
                     case 1:
@@ -375,12 +375,15 @@ public class CardManager : MonoBehaviour
         {
             GameHelper.CardType eCardType2 = card.GetComponent<Card>()._eCardType;
             int Index = card.GetComponent<Card>()._index;
-            if (eCardType2 == eCardType && Index == miRevealCardPinter)
+            // Index / 2 is the card's place on its side (player 0 and 2, banker 1 and 3): one call
+            // reveals the side's first card, the next its second, and the pointer goes back to 0.
+            if (eCardType2 == eCardType && Index / 2 == 0 && miRevealCardPinter == 0)
             {
                 card.GetComponent<Card>().ShowCard();
                 miRevealCardPinter = 1;
+                break;
             }
-            else if (eCardType2 == eCardType && Index == miRevealCardPinter)
+            else if (eCardType2 == eCardType && Index / 2 == 1 && miRevealCardPinter == 1)
             {
                 card.GetComponent<Card>().ShowCard();
                 miRevealCardPinter = 0;

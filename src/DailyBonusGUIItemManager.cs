@@ -176,7 +176,9 @@ public class DailyBonusGUIItemManager : GUIItemsManager
 				DisableClaimBonusButton(false);
 				mfBonusTimer 		        = 0 ;
 				mbIsBonusClaimed    = false;
-				DataHandler.SetIsBonusClaimed(mbIsBonusClaimed);
+				// The stored claim stays set, so a later opening still ends the collect window
+				// 48 hours after the claim.
+				DataHandler.SetIsBonusClaimed(true);
 
 			    m_timerType = GiftTimerType.waitingForCollect;
 				
@@ -232,7 +234,7 @@ public class DailyBonusGUIItemManager : GUIItemsManager
 				{
 				    mfBonusTimer 		          = 0 ;
 				    mbIsBonusClaimed              = false;
-					DataHandler.SetIsBonusClaimed(mbIsBonusClaimed);
+					DataHandler.SetIsBonusClaimed(true);
 					
 					DisableClaimBonusButton(false);
 					

@@ -164,9 +164,7 @@ public class DataHandler : MonoBehaviour
 	public static bool GetIsSoundEnable()
 	{
 		bool isEnable = false;
-		// Reads the "sfx" key rather than the "SoundOn" key written by SetIsSoundEnable, so this
-		// returns the sound-effect setting.
-		int val = PlayerPrefs.GetInt("sfx");
+		int val = PlayerPrefs.GetInt("SoundOn");
 		if(val == 1)
 		{
 			isEnable = true;

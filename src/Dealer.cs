@@ -171,8 +171,8 @@ public class Dealer : MonoBehaviour
 			CCallFunc cardToBanker = CCallFunc.create(CardToBanker);
 			CDelayTime PlayerDelay = CDelayTime.create(0.25f);
 			
-			// Repeated once, so each side gets a card in turn with a 0.5 second gap, and the coup
-			// counter goes up once per deal.
+			// Run once and repeated once more, so each side gets two cards in turn with a 0.5
+			// second gap, and the coup counter goes up once per pair.
 			CSequence sequence = CSequence.create(new CAction[] {countCoup, cardToPlayer, delaybetweenEachPlacement, cardToBanker, delaybetweenEachPlacement});
 			CRepeat twoCardPlacingCyle = CRepeat.create(sequence, 1);
 

@@ -79,9 +79,8 @@ public class GUIManager : MonoBehaviour
 		lbl_minBet.setPosition (new Vector3 (-2.98659f, 2.689297f, 5f)); 
 		lbl_minBet.setScale (new Vector2(0.4f, 0.3f));
 	
-		// The first value is rounded up, while SetMaxBet rounds down; a balance of 12.5 shows 13
-		// here and 12 after the first settled round.
-		int maxInitBet = (int)Mathf.Ceil (_GameManager.GetComponent<GamePlayManager> ().GetCreditBal ());
+		// Rounded down, as SetMaxBet does: a balance of 12.5 shows 12.
+		int maxInitBet = (int)Mathf.Floor (_GameManager.GetComponent<GamePlayManager> ().GetCreditBal ());
 		lbl_maxBet = CLabelAtlas.create (maxInitBet.ToString (), _spriteManager, _spriteAtlasDataHandler, "common_strip.png", -1);
 		lbl_maxBet.name = "Max Bet Label"; 
 		lbl_maxBet.mCurrentTextAlignment = CLabelAtlas.LabelTextAlignment.Left;

@@ -11,7 +11,7 @@ public class MenuTests
 		Game game = Play.Start();
 		Assert.Contains("screens: MainMenuSceneGUIItems", game.Screen());
 		Assert.Contains("BackGroundMusic plays menu_tune (loop) at volume 1\n", Play.Log);
-		Assert.Contains("EffectSound plays button_click at volume 1\n", Play.Log);
+		Assert.Contains("EffectSound plays title at volume 1\n", Play.Log);
 		Assert.Equal(1000f, PlayerPrefs.GetFloat("credit"));
 	}
 
@@ -80,6 +80,11 @@ public class MenuTests
 		Assert.Contains("ClaimMessage [claim_for_coins]", screen);
 		Assert.Contains("UserInfo [lbl_7000_chips]", game.Command("click ClaimBonusButton"));
 		game.Command("wait 2");
+		// Opened in the collect window and closed without a claim, the streak is still lost once
+		// the window has passed.
+		DataHandler.SetClaimedBonusTime(DateTime.Now.AddHours(-30).ToString());
+		game.Command("click DailyBonusButton");
+		game.Command("click DailyBonusButton");
 
 		DataHandler.SetClaimedBonusTime(DateTime.Now.AddHours(-50).ToString());
 		game.Command("click DailyBonusButton");
