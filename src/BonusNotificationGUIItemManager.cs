@@ -15,7 +15,7 @@ public class BonusNotificationGUIItemManager : GUIItemsManager {
         Debug.Log("Bonus Value :" + cmp);
         // userdata forms part of the texture path. With no texture at that path, the label shows
         // no texture.
-        string txtresourcePath = "Textures/MainMenu/DailyBonus/lbl_" + cmp.ToString() + "_chips";
+        string txtresourcePath = "Textures/MainMenu/DailyBonus/lbl_" + cmp + "_chips";
         Debug.Log(txtresourcePath);
         Texture resourceTxt = (Texture)Resources.Load(txtresourcePath);
         userInfo.GetComponent<GUITexture>().texture = resourceTxt;

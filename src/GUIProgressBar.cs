@@ -123,7 +123,7 @@ public class GUIProgressBar : MonoBehaviour
 		
 		// draw the filled-in part:
 		GUI.DrawTexture(ResizeGUI ( new Rect(foreGroundRect.x, foreGroundRect.y, 
-												foreGroundRect.width * (hSbarValue/ (float)maxSoundVol),
+												foreGroundRect.width * (hSbarValue/ maxSoundVol),
 												foreGroundRect.height)), foregroundTexture);
 			
 		// draw the horizontal slider:

@@ -568,7 +568,7 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 
 	public void SetWin( float val ){
 		GameObject _winGUIObj = GameObject.Find("WinAmount");
-		_winGUIObj.GetComponent<GUIText>().text = ""+ ((float)val).ToString("0.##");
+		_winGUIObj.GetComponent<GUIText>().text = ""+ val.ToString("0.##");
 	}
  
 	public void SetCreditBalance( float val ){
@@ -588,7 +588,7 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 	}
 	
     void CheckGameAchievements(float creditVal){
-		int val = (int)Mathf.FloorToInt(creditVal);
+		int val = Mathf.FloorToInt(creditVal);
         if(val >= 2500000 && DataHandler.GetAchivement(8) != 1){
                 ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement,"8",null);
                 DataHandler.SetAchivement(8);

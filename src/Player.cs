@@ -129,8 +129,7 @@ public class Player : MonoBehaviour {
 
 		foreach(GameObject tmpChip in this.mArrBetChips) {
 			if(tmpChip) {
-				GameObject chipObject =(GameObject)tmpChip;
-				Chips chipScript = chipObject.GetComponent<Chips>();
+				Chips chipScript = tmpChip.GetComponent<Chips>();
 				chipScript.SetIsLocked(isLocked);
 				
 			}
@@ -143,8 +142,7 @@ public class Player : MonoBehaviour {
         {
             if (tmpChip)
             {
-                GameObject chipObject = (GameObject)tmpChip;
-                Chips chipScript = chipObject.GetComponent<Chips>();
+                Chips chipScript = tmpChip.GetComponent<Chips>();
                 chipScript.EnableRayCastHit(isEnable);
 
             }

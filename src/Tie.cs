@@ -108,8 +108,7 @@ public class Tie: MonoBehaviour {
         {
             if (tmpChip)
             {
-                GameObject chipObject = tmpChip;
-                Chips chipScript = chipObject.GetComponent<Chips>();
+                Chips chipScript = tmpChip.GetComponent<Chips>();
                 chipScript.SetIsLocked(isLocked);
 
             }
@@ -122,8 +121,7 @@ public class Tie: MonoBehaviour {
         {
             if (tmpChip)
             {
-                GameObject chipObject = tmpChip;
-                Chips chipScript = chipObject.GetComponent<Chips>();
+                Chips chipScript = tmpChip.GetComponent<Chips>();
                 chipScript.EnableRayCastHit(isEnable);
 
             }
