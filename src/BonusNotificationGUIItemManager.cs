@@ -11,11 +11,11 @@ public class BonusNotificationGUIItemManager : GUIItemsManager {
 		Init();//初始化资源和animation
 
         GameObject userInfo = GameObject.Find("UserInfo");
-        string cmp = _screenManager.userdata;
-        Debug.Log("Bonus Value :" + cmp);
+        string bonusValue = _screenManager.userdata;
+        Debug.Log("Bonus Value :" + bonusValue);
         // userdata forms part of the texture path. With no texture at that path, the label shows
         // no texture.
-        string txtresourcePath = "Textures/MainMenu/DailyBonus/lbl_" + cmp + "_chips";
+        string txtresourcePath = "Textures/MainMenu/DailyBonus/lbl_" + bonusValue + "_chips";
         Debug.Log(txtresourcePath);
         Texture resourceTxt = (Texture)Resources.Load(txtresourcePath);
         userInfo.GetComponent<GUITexture>().texture = resourceTxt;

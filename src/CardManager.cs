@@ -74,9 +74,9 @@ public class CardManager : MonoBehaviour
         mbIsRevealBanker3rdCard = isRevealed;
     }
 
-    public void SetIsPlaceToTargetPos(bool var)
+    public void SetIsPlaceToTargetPos(bool isPlaceToTarget)
     {
-        mbIsPlaceToTarget = var;
+        mbIsPlaceToTarget = isPlaceToTarget;
     }
 
     public bool GetIsPlaceToTargetPos()

@@ -14,11 +14,11 @@ public class ChipStake1Manager : GUIItemsManager
         if (!DataHandler.GetStakeEnable())
         {
             _screenManager.DisableInput();
-            DisableButtonHit(false);
+            EnableButtonHit(false);
         }
     }
 
-    public void DisableButtonHit(bool hit)
+    public void EnableButtonHit(bool hit)
     {
         // Every menu item must carry a StackChips component; GetComponent returns null otherwise
         // and the call that follows fails.

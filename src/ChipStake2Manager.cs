@@ -13,11 +13,11 @@ public class ChipStake2Manager : GUIItemsManager
         if (!DataHandler.GetStakeEnable())
         {
             _screenManager.DisableInput();
-            DisableButtonHit(false);
+            EnableButtonHit(false);
         }
     }
 
-    public void DisableButtonHit(bool hit)
+    public void EnableButtonHit(bool hit)
     {
         // Each menu item needs a StackChips component; passing false stops raycasts from hitting
         // the stacks.

@@ -251,9 +251,9 @@ public class Chips : MonoBehaviour
 		return this.mbIsAdded;
 	}
 
-	public void SetIsWrongBet(bool isKeep)
+	public void SetIsWrongBet(bool isWrongBet)
 	{
-		this.mbIsWrongBet = isKeep;
+		this.mbIsWrongBet = isWrongBet;
 	}
 	public bool GetIsWrong()
 	{

@@ -465,12 +465,12 @@ public class DailyBonusGUIItemManager : GUIItemsManager
     /// <summary>
     /// The argument is passed straight through to setDisabled, so true disables the button.
     /// </summary>
-    private void DisableClaimBonusButton(bool isEnable)
+    private void DisableClaimBonusButton(bool isDisabled)
 	{
 		if(claimBonusButton)
 		{
 			GUIItemButton item = claimBonusButton.GetComponent<GUIItemButton>();
-			item.setDisabled(isEnable);
+			item.setDisabled(isDisabled);
 		}	
 	}
 	

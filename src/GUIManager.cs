@@ -38,17 +38,17 @@ public class GUIManager : MonoBehaviour
 	void InitWithGUIItems()
 	{
 		//Loading Card
-		GameObject to_spawntemp = Resources.Load("Prefabs/CardPrefab") as GameObject;
-		GameObject card1 = Instantiate(to_spawntemp, new Vector3(-3.5f, 3.3f, -0.01f), Quaternion.identity) as GameObject;
-		card1.name="CardBinCover";
-		card1.GetComponent<Card>()._iDeckCover=1;
-		card1.GetComponent<Card>().ShowCardCover();
-		card1.GetComponent<Card>()._eCardType=GameHelper.CardType.None;
-		card1.transform.localScale=new Vector3(0.1f,0.1f,0.14f);
-		card1.transform.localEulerAngles=new Vector3(90f,270f,90f);
+		GameObject cardPrefab = Resources.Load("Prefabs/CardPrefab") as GameObject;
+		GameObject cardBinCover = Instantiate(cardPrefab, new Vector3(-3.5f, 3.3f, -0.01f), Quaternion.identity) as GameObject;
+		cardBinCover.name="CardBinCover";
+		cardBinCover.GetComponent<Card>()._iDeckCover=1;
+		cardBinCover.GetComponent<Card>().ShowCardCover();
+		cardBinCover.GetComponent<Card>()._eCardType=GameHelper.CardType.None;
+		cardBinCover.transform.localScale=new Vector3(0.1f,0.1f,0.14f);
+		cardBinCover.transform.localEulerAngles=new Vector3(90f,270f,90f);
 		// The cover card is only a shoe graphic, so its collider is removed to keep it from taking
 		// mouse clicks or raycasts.
-		MeshCollider collider=card1.GetComponent<MeshCollider>();
+		MeshCollider collider=cardBinCover.GetComponent<MeshCollider>();
 		if(collider)
 		{
 			Destroy(collider);

@@ -525,11 +525,11 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 			
 			if(DataHandler.GetIsHigherStackes()==true)
 			{
-				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake2Manager>().DisableButtonHit(false);
+				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake2Manager>().EnableButtonHit(false);
 			}
 			else
 			{
-				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake1Manager>().DisableButtonHit(false);
+				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake1Manager>().EnableButtonHit(false);
 			}
 		}
 		
@@ -548,11 +548,11 @@ public class GameSceneGUIItemManager : GUIItemsManager {
 			
 			if(DataHandler.GetIsHigherStackes()==true)
 			{
-				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake2Manager>().DisableButtonHit(true);
+				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake2Manager>().EnableButtonHit(true);
 			}
 			else
 			{
-				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake1Manager>().DisableButtonHit(true);
+				mChipStakeSubScreenManager.mcurGUIItemsManager.GetComponent<ChipStake1Manager>().EnableButtonHit(true);
 			}	
 		}
 		

@@ -133,13 +133,13 @@ public class StackChips : MonoBehaviour {
 
     void CheckPlacement(GameObject gameObs) {
         Ray ray = new Ray(gameObs.transform.position, Vector3.forward);
-        RaycastHit cmp;
+        RaycastHit hit;
             // If the forward ray hits within 50 units, the chip stays: it becomes removable-false,
             // goes back on layer 0, and chipsObj is cleared so the next drag makes a new chip.
             // With no hit, the chip is destroyed.
-            if (Physics.Raycast(ray, out cmp, 50.0f))
+            if (Physics.Raycast(ray, out hit, 50.0f))
         {
-            Debug.Log("Putting Object On " + cmp.transform.name);
+            Debug.Log("Putting Object On " + hit.transform.name);
              chipsObj.GetComponent<Chips>().SetIsRemove(false);
             chipsObj.layer = 0;
             AudioManager.sharedAudioManager.PutAChipSound();
